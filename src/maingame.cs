@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
 
-using P31RestKit;
 
 #if UNITY_IPHONE
 using UnityEngine.iOS;
