@@ -181,26 +181,32 @@ public partial class maingame : MonoBehaviour
 		codecancelysize = texturecode[2].height * scale;
 
 		texturehostbody = Resources.Load("host_body") as Texture2D;
-		for (int count = 0; count < texturehosthead.Length; count++) texturehosthead[count] = Resources.Load("host_head" + count) as Texture2D;
-		for (int count = 0; count < texturehostmouth.Length; count++) texturehostmouth[count] = Resources.Load("host_mouth" + count) as Texture2D;
-		for (int count = 0; count < texturehostarmleft.Length; count++) texturehostarmleft[count] = Resources.Load("host_armleft" + count) as Texture2D;
-		for (int count = 0; count < texturehostarmright.Length; count++) texturehostarmright[count] = Resources.Load("host_armright" + count) as Texture2D;
+		loadhostframes(texturehosthead, "host_head");
+		loadhostframes(texturehostmouth, "host_mouth");
+		loadhostframes(texturehostarmleft, "host_armleft");
+		loadhostframes(texturehostarmright, "host_armright");
 		inithost();
 		resethosttimers();
 
 		gamestate = 3;
 	}
 
+	// frames name0, name1, ...
+	void loadhostframes(Texture2D[] frames, string name)
+	{
+		for (int count = 0; count < frames.Length; count++) frames[count] = Resources.Load(name + count) as Texture2D;
+	}
+
 	void Update()
 	{
-		if (Input.GetMouseButtonDown(0))
-		{
-			mousehasdragged = false;
-			mousey = Screen.height - Input.mousePosition.y;
-		}
 		lastmousey = mousey;
 		mousex = Input.mousePosition.x;
 		mousey = Screen.height - Input.mousePosition.y;
+		if (Input.GetMouseButtonDown(0))
+		{
+			mousehasdragged = false;
+			lastmousey = mousey;
+		}
 		if (Input.GetMouseButton(0)) checkhandledragwindow();
 		if (Input.GetMouseButtonUp(0) && !mousehasdragged) handleclick();
 
