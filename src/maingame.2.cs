@@ -218,6 +218,7 @@ public partial class maingame : MonoBehaviour
 			//check timeout
 		    if(CurrentTimeMillis() > networkconnectstart + networktimeout)
 		    {
+    			unityurl.Dispose();
     			unityurl = null;
 				loadURL(currentlink);
 				return;
@@ -240,7 +241,6 @@ public partial class maingame : MonoBehaviour
 					
 					UnpackWwwData();
 					
-					currentlink = string.Empty;
 					unityurl = null;
 					
 					if(!DATAOK)
@@ -249,6 +249,7 @@ public partial class maingame : MonoBehaviour
 					}
 					else
 					{
+						currentlink = string.Empty;
 					  	if(nextlink != null)
 					    {
 					    	loadURL(nextlink);

@@ -37,27 +37,27 @@ public partial class maingame : MonoBehaviour {
             GUI.SetNextControlName("focuscode1");
             // The fifth argument caps the field at 5 characters; the result is upper-cased only on
             // the next frame's pass, so a freshly typed lower-case letter shows for one frame.
-            strinputcode1 = GUI.TextField(new Rect(textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 300 * scale, 200 * scale, 80 * scale), strinputcode1,5);
+            strinputcode1 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 300 * scale, 200 * scale, 80 * scale), strinputcode1,5);
             
             //textfield2
             strinputcode2 = strinputcode2.ToUpper();
             GUI.SetNextControlName("focuscode2");
-            strinputcode2 = GUI.TextField(new Rect(textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 400 * scale, 200 * scale, 80 * scale), strinputcode2,5);
+            strinputcode2 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 400 * scale, 200 * scale, 80 * scale), strinputcode2,5);
            
             //textfield3
             strinputcode3 = strinputcode3.ToUpper();
             GUI.SetNextControlName("focuscode3");
-            strinputcode3 = GUI.TextField(new Rect(textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 500 * scale, 200 * scale, 80 * scale), strinputcode3,5);
+            strinputcode3 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 500 * scale, 200 * scale, 80 * scale), strinputcode3,5);
             
             //textfield4
             strinputcode4 = strinputcode4.ToUpper();
             GUI.SetNextControlName("focuscode4");
-            strinputcode4 = GUI.TextField(new Rect(textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 600 * scale, 200 * scale, 80 * scale), strinputcode4, 5);
+            strinputcode4 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 600 * scale, 200 * scale, 80 * scale), strinputcode4, 5);
             
             //textfield5
             strinputcode5 = strinputcode5.ToUpper();
             GUI.SetNextControlName("focuscode5");
-            strinputcode5 = GUI.TextField(new Rect(textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 700 * scale, 200 * scale, 80 * scale), strinputcode5, 5);
+            strinputcode5 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 700 * scale, 200 * scale, 80 * scale), strinputcode5, 5);
            
 
             //set it back afterwards

@@ -16,11 +16,14 @@ public class promo
 	[Fact]
 	public void a_refused_code_goes_to_the_server_upper_cased_and_ends_in_the_bad_code_alert()
 	{
-		using codelistener server = new codelistener((200, 0, "<BADCODE></BADCODE>"));
+		using codelistener server = new codelistener((200, 0, "<BADCODE></BADCODE><DATAOK></DATAOK>"));
 		player p = setup.start(server: server.url);
 		entercode(p);
 
-		Assert.Equal("ABCDE", setup.drawn("focuscode1").Single().text);
+		GUIDraw field = setup.drawn("focuscode1").Single(), banner = setup.drawn("enterpromocode_lit").Single();
+		Assert.Equal("ABCDE", field.text);
+		// the fields stand under the banner, as the board is drawn: within 30 board units of its centre
+		Assert.InRange(field.rect.x + field.rect.width / 2 - (banner.rect.x + banner.rect.width / 2), -30 * p.game.scale, 30 * p.game.scale);
 		Assert.True(p.until(() => p.game.alertactive));
 		Assert.Equal("/?code=ABCDE----", server.requests.Single());
 		p.frame();
@@ -56,9 +59,10 @@ public class promo
 	[Theory]
 	[InlineData(500, 0)]
 	[InlineData(200, 1500)]
-	public void an_error_or_a_timeout_asks_for_the_same_link_again(int status, int delay)
+	[InlineData(200, 0)]
+	public void an_error_a_timeout_or_a_reply_without_dataok_asks_for_the_same_link_again(int status, int delay)
 	{
-		using codelistener server = new codelistener((status, delay, "<BADCODE></BADCODE>"), (200, 0, "<BADCODE></BADCODE>"));
+		using codelistener server = new codelistener((status, delay, "<FLAGS>0</FLAGS>"), (200, 0, "<BADCODE></BADCODE><DATAOK></DATAOK>"));
 		player p = setup.start(server: server.url);
 		p.game.networktimeout = 300;
 		entercode(p);

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -35,10 +36,11 @@ namespace UnityEngine
 			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "maingame");
 	}
 
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task download;
+		readonly CancellationTokenSource stop = new CancellationTokenSource();
 		string failure;
 		byte[] body = Array.Empty<byte>();
 
@@ -49,8 +51,8 @@ namespace UnityEngine
 			try
 			{
 				if (url.StartsWith("file://")) { body = await File.ReadAllBytesAsync(new Uri(url).LocalPath); return; }
-				using HttpResponseMessage reply = await client.GetAsync(url);
-				body = await reply.Content.ReadAsByteArrayAsync();
+				using HttpResponseMessage reply = await client.GetAsync(url, stop.Token);
+				body = await reply.Content.ReadAsByteArrayAsync(stop.Token);
 				if (!reply.IsSuccessStatusCode) failure = (int)reply.StatusCode + " " + reply.ReasonPhrase;
 			}
 			catch (Exception e) { failure = e.Message; }
@@ -60,5 +62,8 @@ namespace UnityEngine
 		public string error => isDone ? failure : null;
 		public byte[] bytes => isDone ? body : Array.Empty<byte>();
 		public int bytesDownloaded => bytes.Length;
+
+		// stops a download still running
+		public void Dispose() => stop.Cancel();
 	}
 }
