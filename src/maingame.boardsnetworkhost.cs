@@ -542,17 +542,17 @@ void handlehostanimation()
 	  		
 		  	animtextcount = 0.1f;
 		  	i = hosttalktextfull[hosttalktextpos];
-		  	if(i == gamestatestore2)
+		  	if(i == ' ')
 		  	{
-				i = gamestatetransitioncancel;
+				i = talkheadspace;
 		  	}
 		  	else if(i < 'A')
 		  	{
-			i = gamestatehelp;
+			i = talkheadother;
 		  	}
 		  	else if(i > 'Z')
 		  	{
-			i = gamestatehelp;
+			i = talkheadother;
 		  	}
 		  	else
 		  	{

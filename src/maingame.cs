@@ -8,14 +8,15 @@ using UnityEngine;
 public partial class maingame : MonoBehaviour
 {
 	//
-	// game states; four of them also count lights and name mouth frames (loadstockimages, handlehostanimation)
+	// game states
 	//
-	const int gamestatetransitionstart = 16;
 	const int gamestatestore = 18;
 	const int gamestatefinalscore = 20;
-	const int gamestatetransitioncancel = 26;
 	const int gamestatehelp = 27;
-	const int gamestatestore2 = 32;
+
+	const int mainmenulights = 16, playarealights = 18;
+	// talkheadpos entries after A-Z
+	const int talkheadspace = 26, talkheadother = 27;
 
 	// set in the scene: where Submit sends a promo code
 	public string codeserverurl = "";
@@ -61,8 +62,8 @@ public partial class maingame : MonoBehaviour
 	public GUISkin gameshowskin;
 
 	public GameObject gobjSplash, gobjSpotlight, gobjQuestion, gobjCorrect, gobjWrong, gobjHeader, gobjHelperLight, gobjBG;
-	public GameObject[] gobjLightsMMoff = new GameObject[gamestatetransitionstart], gobjLightsMMon = new GameObject[gamestatetransitionstart];
-	public GameObject[] gobjLightsPAoff = new GameObject[gamestatestore], gobjLightsPAon = new GameObject[gamestatestore];
+	public GameObject[] gobjLightsMMoff = new GameObject[mainmenulights], gobjLightsMMon = new GameObject[mainmenulights];
+	public GameObject[] gobjLightsPAoff = new GameObject[playarealights], gobjLightsPAon = new GameObject[playarealights];
 	public GameObject[] gobjBoards = new GameObject[3], gobjSelectCat = new GameObject[2], gobjMenuButtonHL = new GameObject[6];
 	public GameObject[] gobjAnsButtonHL = new GameObject[6], gobjHelper = new GameObject[3], gobjDoors = new GameObject[6];
 	public GameObject[] gobjScaffold = new GameObject[4], gobjHolly = new GameObject[4], gobjGarland = new GameObject[4], gobjBells = new GameObject[4];

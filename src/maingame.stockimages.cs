@@ -42,7 +42,7 @@ public partial class maingame : MonoBehaviour {
 
             Rect rect;
             Vector2 vector;
-			for (int count = 0; count<gamestatetransitionstart; count++) {
+			for (int count = 0; count<mainmenulights; count++) {
 				gobjLightsMMoff[count] = new GameObject();
 				gobjLightsMMoff[count].name = "Light MM Off";
 				gobjLightsMMoff[count].AddComponent<SpriteRenderer>();
@@ -68,7 +68,7 @@ public partial class maingame : MonoBehaviour {
 				gobjLightsMMon[count].SetActive(false);
 
 			}
-			for (int count = 0; count<gamestatestore; count++) {
+			for (int count = 0; count<playarealights; count++) {
 				gobjLightsPAoff[count] = new GameObject();
 				gobjLightsPAoff[count].name = "Light PA Off";
 				gobjLightsPAoff[count].AddComponent<SpriteRenderer>();
