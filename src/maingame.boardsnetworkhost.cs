@@ -11,7 +11,7 @@ public partial class maingame : MonoBehaviour
 		drawboardplayareablank();
 		
 		
-				GUI.DrawTexture(new Rect(boardplayarea.xloc + (float)textureboard3.width * scale / 2 - (float)texturetopscores[1].width * scale / 2,
+				GUI.DrawTexture(new Rect(boardplayarea.xloc + textureboard3.width * scale / 2 - texturetopscores[1].width * scale / 2,
 							  boardplayarea.yloc + scafht + 65f * scale,
 							  texturetopscores[1].width * scale,
 							  texturetopscores[1].height * scale)
@@ -36,19 +36,19 @@ public partial class maingame : MonoBehaviour
 				
 					s = "Most Questions Answered";
 					drawtext(s,
-							 boardplayarea.xloc + (float)textureboard3.width * scale / 2,
+							 boardplayarea.xloc + textureboard3.width * scale / 2,
 							  boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 2 * textysize,
 							  basefontsize ,
 							  true,
 							  new Color(0.945f, 0.8125f, 0.328f, 1f));
 							  
 			
-			wndiblist = new Rect(0f + 62f * scale,
+			wndiblist = new Rect(62f * scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 4 * textysize,
 								  textureboard3.width * scale - 174f * scale,
 								 	25 * textysize + 1 * textysize);
 						
-			wndoblist = new Rect(0f + 62f*scale,
+			wndoblist = new Rect(62f*scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 4 * textysize,
 								  textureboard3.width * scale - 132f * scale,
 								  textureboard3.height * scale - (boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 4 * textysize) + scafht - 3f * textysize - texturecancel[cancelbuttonstate].height * scale);
@@ -111,7 +111,7 @@ public partial class maingame : MonoBehaviour
 
 		drawboardplayareablank();
 	
-    	GUI.DrawTexture(new Rect(boardplayarea.xloc + (float)textureboard3.width * scale / 2 - (float)texturestore[1].width * scale / 2,
+    	GUI.DrawTexture(new Rect(boardplayarea.xloc + textureboard3.width * scale / 2 - texturestore[1].width * scale / 2,
 							  boardplayarea.yloc + scafht + 100f * scale,
 							  texturestore[1].width * scale,
 							  texturestore[1].height * scale)
@@ -127,8 +127,8 @@ public partial class maingame : MonoBehaviour
 			
 		
 
-		codeentryxloc = (float)texturecode[0].width * scale / 2;
-		codeentryyloc = (float)textureboard3.height * scale + scafht - (float)texturecode[0].height * scale - (float)texturecode[0].height * scale;
+		codeentryxloc = texturecode[0].width * scale / 2;
+		codeentryyloc = textureboard3.height * scale + scafht - texturecode[0].height * scale - texturecode[0].height * scale;
 
 		GUI.DrawTexture(new Rect(boardplayarea.xloc + codeentryxloc,
 						  boardplayarea.yloc + codeentryyloc,
@@ -138,7 +138,7 @@ public partial class maingame : MonoBehaviour
 		
 		    s = "Packs Available To Download";
   		  drawtext(s,
-						 boardplayarea.xloc + (float)textureboard3.width * scale / 2,
+						 boardplayarea.xloc + textureboard3.width * scale / 2,
 						  boardplayarea.yloc + scafht + 65f * scale + texturestore[1].height * scale + 1.5f * textysize,
 						  basefontsize ,
 						  true,
@@ -148,12 +148,12 @@ public partial class maingame : MonoBehaviour
 	
 		
 			
-			wndiblist = new Rect(0f + 62f * scale,
+			wndiblist = new Rect(62f * scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturestore[1].height * scale + 4 * textysize,
 								  textureboard3.width * scale - 174f * scale,
 								  (texturebuttonanswer[0].height + 16) * scale * storedatabasename.Length);
 						
-			wndoblist = new Rect(0f+62f*scale,
+			wndoblist = new Rect(62f*scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturestore[1].height * scale + 4 * textysize,
 								  textureboard3.width * scale - 132f * scale,
 								  textureboard3.height * scale - (boardplayarea.yloc + scafht + 65f * scale + texturestore[1].height * scale + 4 * textysize) + scafht - 3f * textysize - texturecancel[cancelbuttonstate].height * scale);
@@ -169,7 +169,7 @@ public partial class maingame : MonoBehaviour
 					GUI.color = new Color(1f,1f,1f,0.2f);
 				}
 				
-				GUI.DrawTexture(new Rect(boardplayarea.xloc + ((float)textureboard3.width * scale / 2) - (texturebuttonanswer[0].width * scale / 2),
+				GUI.DrawTexture(new Rect(boardplayarea.xloc + (textureboard3.width * scale / 2) - (texturebuttonanswer[0].width * scale / 2),
 							  ypos,
 							  texturebuttonanswer[0].width * scale,
 							  texturebuttonanswer[0].height * scale)
@@ -669,11 +669,11 @@ void starthosttalkintro()
 void inithost()
 {
 	hostx = Screen.width;
-	hosty = Screen.height - (float)texturehostbody.height * scale;
+	hosty = Screen.height - texturehostbody.height * scale;
 
 	//board start
-	hostxfinal = (Screen.width - (float)textureboard3.width * scale) / 2;
-	hostxfinal += (float)textureboard3.width * scale - (float)texturehostbody.width * scale / 2;
+	hostxfinal = (Screen.width - textureboard3.width * scale) / 2;
+	hostxfinal += textureboard3.width * scale - texturehostbody.width * scale / 2;
 	hostyfinal = hosty;
 
 	hostcnt = 0;
@@ -851,7 +851,7 @@ void DrawHelpBoard()
 		drawboardplayareablank();
 		
 		
-				GUI.DrawTexture(new Rect(boardplayarea.xloc + (float)textureboard3.width * scale / 2 - (float)texturehelp[1].width * scale / 2,
+				GUI.DrawTexture(new Rect(boardplayarea.xloc + textureboard3.width * scale / 2 - texturehelp[1].width * scale / 2,
 							  boardplayarea.yloc + scafht + 85f * scale,
 							  texturehelp[1].width * scale,
 							  texturehelp[1].height * scale)
@@ -872,7 +872,7 @@ void DrawHelpBoard()
     	  
     		fs = basefontsize * mediumfontsize;
 	    	s = "At most times during the game, clicking/tapping the screen will quickly skip to the next screen to speed up play.";
-   		    maxwidth = (float)textureboard3.width * scale - 174f * scale;
+   		    maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
@@ -880,7 +880,7 @@ void DrawHelpBoard()
 	    
 	    	fs = basefontsize;
     		s = "The goal:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    
@@ -889,14 +889,14 @@ void DrawHelpBoard()
 	    	s = "To answer 10 questions and unlock the BONUS question. Answer the BONUS question to be the ultimate Know-It-All and show you're not Dumber Than...\n\r";
 			s += "There are 5 skill levels of questions, two of each level from 1 - 5. The questions at the top of the Category Board with the small brain next to them are the easiest and get harder as you move down the Category Board.\n\r";
 			s += "You can choose to answer them in any order you want.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
 	    
 	    	s = "Once you select an answer, you have 3 seconds before it LOCKS in and can't be changed. During this time you can hit the CANCEL button to change your answer.\n\r";
 	    	s += "From the OPTIONS Menu, you can turn on CONFIRM ANSWERS, this forces you to confirm all your answers with CONFIRM button.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
@@ -904,7 +904,7 @@ void DrawHelpBoard()
 
 	    	fs = basefontsize;
     		s = "Experts:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    
@@ -912,7 +912,7 @@ void DrawHelpBoard()
 	    	s = "At the beginning of each game, 3 Experts are chosen randomly to give advice. Each Expert has a specialty and will be more helpful if the question is from the Category that matches their area of expertise.\n\r";
 			s += "There are 3 ways they can help, REMOVE an answer, HINT, tell you what they think the answer is and SWAP the question for another one.\n\r";
 			s += "If you make it to the BONUS question, any Experts that haven't been used are removed, you're on your own for the BONUS question.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
@@ -921,14 +921,14 @@ void DrawHelpBoard()
 	    	
 	    	fs = basefontsize;
     		s = "Question Packs:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	
     		fs = basefontsize * mediumfontsize;
     		s = "You can download new Question Packs from the STORE option on the main menu.\n\r";
 			s += "You can choose which Question Pack to play from the PACKS option on the main menu.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
@@ -939,30 +939,30 @@ void DrawHelpBoard()
 	    	
 	    	fs = basefontsize;
     		s = "Contact:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    
     		fs = basefontsize * mediumfontsize;
 	    	s = "Email:support@quizhelpdesk.example\n\r";
 			s += "Forums:www.quizhelpdesk.example";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 	    	ypos += size.y;
 	    	ypos += 1f * textysize;
 
 
 
-	    maxwidth = (float)textureboard3.width * scale - 174f * scale;
+	    maxwidth = textureboard3.width * scale - 174f * scale;
 	    ysize = ypos;
 
 		
-		wndiblist = new Rect(0f + 62 * scale,
+		wndiblist = new Rect(62 * scale,
 						  boardplayarea.yloc + scafht + 80f * scale + texturehelp[1].height * scale,
 						  textureboard3.width * scale - 174f * scale,
 						  ysize);
 
-		wndoblist = new Rect(0f+62*scale,
+		wndoblist = new Rect(62*scale,
 						  boardplayarea.yloc + scafht + 80f * scale + texturehelp[1].height * scale,
 						  textureboard3.width * scale - 100f*scale,
 						  textureboard3.height * scale - (boardplayarea.yloc + scafht + 80f * scale + texturehelp[1].height * scale) + scafht - 3f*textysize - texturecancel[cancelbuttonstate].height * scale);
@@ -975,7 +975,7 @@ void DrawHelpBoard()
 	 	
 		fs = basefontsize * mediumfontsize;
 		s = "At most times during the game, clicking/tapping the screen will quickly skip to the next screen to speed up play.";
-		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+		maxwidth = textureboard3.width * scale - 174f * scale;
 		gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -989,7 +989,7 @@ void DrawHelpBoard()
 
 		fs = basefontsize;
     	s = "The goal:";
-    	maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    	maxwidth = textureboard3.width * scale - 174f * scale;
    	    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1006,7 +1006,7 @@ void DrawHelpBoard()
     		s = "To answer 10 questions and unlock the BONUS question. Answer the BONUS question to be the ultimate Know-It-All and show you're not Dumber Than...\n\r";
 			s += "There are 5 skill levels of questions, two of each level from 1 - 5. The questions at the top of the Category Board with the small brain next to them are the easiest and get harder as you move down the Category Board.\n\r";
 			s += "You can choose to answer them in any order you want.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1020,7 +1020,7 @@ void DrawHelpBoard()
 	    
 	    	s = "Once you select an answer, you have 3 seconds before it LOCKS in and can't be changed. During this time you can hit the CANCEL button to change your answer.\n\r";
 	    	s += "From the OPTIONS Menu, you can turn on CONFIRM ANSWERS, this forces you to confirm all your answers with CONFIRM button.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1035,7 +1035,7 @@ void DrawHelpBoard()
 
 	    	fs = basefontsize;
     		s = "Experts:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1050,7 +1050,7 @@ void DrawHelpBoard()
 	    	s = "At the beginning of each game, 3 Experts are chosen randomly to give advice. Each Expert has a specialty and will be more helpful if the question is from the Category that matches their area of expertise.\n\r";
 			s += "There are 3 ways they can help, REMOVE an answer, HINT, tell you what they think the answer is and SWAP the question for another one.\n\r";
 			s += "If you make it to the BONUS question, any Experts that haven't been used are removed, you're on your own for the BONUS question.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1066,7 +1066,7 @@ void DrawHelpBoard()
 	    	
 	    	fs = basefontsize;
     		s = "Question Packs:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1080,7 +1080,7 @@ void DrawHelpBoard()
     		fs = basefontsize * mediumfontsize;
     		s = "You can download new Question Packs from the STORE option on the main menu.\n\r";
 			s += "You can choose which Question Pack to play from the PACKS option on the main menu.";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1097,7 +1097,7 @@ void DrawHelpBoard()
    	
 	    	fs = basefontsize;
     		s = "Contact Us:";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
@@ -1112,7 +1112,7 @@ void DrawHelpBoard()
 
     		s = "Email: support@quizhelpdesk.example\n\r";
 			s += "Forums: www.quizhelpdesk.example";
-    		maxwidth = (float)textureboard3.width * scale - 174f * scale;
+    		maxwidth = textureboard3.width * scale - 174f * scale;
    		    gettextblocksize(s, fs, maxwidth);
 		drawtextblock(s,
 			boardplayarea.xloc + 68f * scale,
