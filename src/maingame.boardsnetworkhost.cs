@@ -46,7 +46,7 @@ public partial class maingame : MonoBehaviour
 			wndiblist = new Rect(62f * scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 4 * textysize,
 								  textureboard3.width * scale - 174f * scale,
-								 	25 * textysize + 1 * textysize);
+								 	highscores.rows * textysize + 1 * textysize);
 						
 			wndoblist = new Rect(62f*scale,
 								  boardplayarea.yloc + scafht + 65f * scale + texturetopscores[1].height * scale + 4 * textysize,
@@ -60,7 +60,7 @@ public partial class maingame : MonoBehaviour
 			int cnt = 0;
 			if(hs.score[0] == 11) cnt = 1;
 			
-			for(x=cnt;x<25;x++)
+			for(x=cnt;x<highscores.rows;x++)
 			{
 				s = "" + (x + 1);
 				drawtext(s,
