@@ -464,8 +464,7 @@ void inithostanimation(int pat,string txt1,string txt2,string txt3,string txt4,s
 	    hosttalktext[2] = txt3;
 	    hosttalktext[3] = txt4;
 	
-	    hosttalktextfull = txta;
-hosttalktextfull = hosttalktextfull.ToUpper();
+	    hosttalktextfull = txta.ToUpper();
 	hosttalktextpos = 0;
 	hosttalktextcnt = 0;
 	for(int x=0;x<4;x++)
