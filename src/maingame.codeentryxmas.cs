@@ -35,7 +35,7 @@ public partial class maingame : MonoBehaviour {
             // Control names let focus be moved between the five boxes with GUI.FocusControl; each
             // name must stay unique.
             GUI.SetNextControlName("focuscode1");
-            // The fifth argument caps the field at 5 characters; the result is upper-cased only on
+            // The third argument caps the field at 5 characters; the result is upper-cased only on
             // the next frame's pass, so a freshly typed lower-case letter shows for one frame.
             strinputcode1 = GUI.TextField(new Rect(boardplayarea.xloc + textureboard3.width * scale/2 - 160 * scale / 2, boardplayarea.yloc + scafht + 300 * scale, 200 * scale, 80 * scale), strinputcode1,5);
             
